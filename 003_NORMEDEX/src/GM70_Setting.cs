@@ -1,0 +1,170 @@
+namespace NORMEDEX
+{
+    using System;
+    using System.IO;
+
+    /// <summary>
+    /// In-memory image of one stored mouse profile: the raw 0xbf-byte block exchanged with the
+    /// driver, a 64-character name, and LED colours.
+    /// </summary>
+    public class GM70_Setting
+    {
+        internal RGB[] Leds;
+        internal RGB LedAll;
+        public byte[] ProfileData;
+        public char[] ProfileName;
+        public const int ProfileData_Size = 0xbf;
+
+        public GM70_Setting()
+        {
+            // The mouse has eleven LEDs (see C_MAX_RGB_LEDS); indices 0 to 9 start on a hue wheel
+            // and index 10 starts red.
+            this.Leds = new RGB[11];
+            this.LedAll = new RGB(0xff, 0, 0);
+            this.ProfileData = new byte[0xbf];
+            this.ProfileName = new char[0x40];
+            this.Leds[0] = new RGB(0xff, 0, 0);
+            this.Leds[1] = new RGB(0xff, 0x80, 0);
+            this.Leds[2] = new RGB(0xff, 0xff, 0);
+            this.Leds[3] = new RGB(0, 0xff, 0);
+            this.Leds[4] = new RGB(0, 0xff, 0xff);
+            this.Leds[9] = new RGB(0, 0x80, 0xff);
+            this.Leds[8] = new RGB(0, 0, 0xff);
+            this.Leds[7] = new RGB(0x80, 0, 0xff);
+            this.Leds[6] = new RGB(0xff, 0, 0xff);
+            this.Leds[5] = new RGB(0xff, 0, 0x80);
+            this.Leds[10] = new RGB(0xff, 0, 0);
+        }
+
+        /// <summary>
+        /// Shallow copy: the clone shares the ProfileData, ProfileName and Leds arrays with the
+        /// original, so editing one edits the other.
+        /// </summary>
+        public object Clone()
+        {
+            return base.MemberwiseClone();
+        }
+
+        /// <summary>
+        /// Only profile numbers 0 to 4 have files; any other number returns early and leaves
+        /// ProfileData as it was.
+        /// </summary>
+        public void readBIN(int profileNum)
+        {
+            string text;
+            switch (profileNum)
+            {
+                case 0:
+                    text = "Profile0";
+                    break;
+
+                case 1:
+                    text = "Profile1";
+                    break;
+
+                case 2:
+                    text = "Profile2";
+                    break;
+
+                case 3:
+                    text = "Profile3";
+                    break;
+
+                case 4:
+                    text = "Profile4";
+                    break;
+
+                default:
+                    return;
+            }
+            string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            path += @"\MSI\PELRAVELGamingCenter\";
+            string str3 = path + text + ".gmpfl";
+            try
+            {
+                // Read can return fewer than 0xbf bytes when the file is shorter, and the rest of
+                // the buffer keeps its earlier contents.
+                using (Stream stream = File.Open(str3, FileMode.Open))
+                {
+                    stream.Read(this.ProfileData, 0, 0xbf);
+                }
+            }
+            catch (Exception)
+            {
+                // Any failure to open or read the file, including a missing file, resets that
+                // profile on the device, reads it back, and writes the result to disk as the new
+                // file. The folder is not created here, so if it is missing the Create also
+                // throws, and that exception escapes.
+                GM70.resetProfileToDefault(profileNum);
+                GM70.readProfile(profileNum, this.ProfileData, 0xbf, null);
+                using (Stream stream2 = File.Open(str3, FileMode.Create))
+                {
+                    stream2.Write(this.ProfileData, 0, 0xbf);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The switch only limits profileNum to 0 through 4; the file name it builds is not used.
+        /// </summary>
+        public void readDevice(int profileNum)
+        {
+            string text;
+            switch (profileNum)
+            {
+                case 0:
+                    text = "Profile0";
+                    break;
+
+                case 1:
+                    text = "Profile1";
+                    break;
+
+                case 2:
+                    text = "Profile2";
+                    break;
+
+                case 3:
+                    text = "Profile3";
+                    break;
+
+                case 4:
+                    text = "Profile4";
+                    break;
+
+                default:
+                    return;
+            }
+            GM70.readProfile(profileNum, this.ProfileData, 0xbf, null);
+        }
+
+        public void writeBIN(int profileNum)
+        {
+            string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            path += @"\MSI\PELRAVELGamingCenter\";
+            // The file name comes from the first eight characters of ProfileName, not from
+            // profileNum, so the name must already hold "ProfileN" (or similar) for readBIN to
+            // find the file again. Any NUL characters in those eight end up in the path.
+            string str2 = new string(this.ProfileName, 0, 8);
+            string str3 = path + str2 + ".gmpfl";
+            using (Stream stream = File.Open(str3, FileMode.Create))
+            {
+                stream.Write(this.ProfileData, 0, 0xbf);
+            }
+        }
+
+        internal class RGB
+        {
+            internal byte B = 0;
+            internal byte G = 0;
+            internal byte R = 0xff;
+
+            public RGB(byte r, byte g, byte b)
+            {
+                this.R = r;
+                this.G = g;
+                this.B = b;
+            }
+        }
+    }
+}
