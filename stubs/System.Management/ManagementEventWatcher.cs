@@ -45,6 +45,10 @@ namespace System.Management
 
         private string ReadValue()
         {
+            // Mono's Registry.GetValue leaves its key open, and while a key of that path is open
+            // Mono answers from the values it loaded, missing other processes' writes; closing one
+            // drops them, so the read below loads the value anew.
+            Registry.LocalMachine.OpenSubKey(sKeyName.Substring(sKeyName.IndexOf('\\') + 1))?.Close();
             return Convert.ToString(Registry.GetValue(sKeyName, sValueName, null));
         }
 
