@@ -82,14 +82,7 @@ namespace DalteVel
             // record is cleared.
             if (DataCenter.FocusItem.Equals("ScriptList") && DataCenter.FocusIndex.Equals("") == false)
             {
-                DataCenter.Status = DataCenter.StatusFlag.Stop;
-                DataCenter._UC_Page_MacroEditor = new UC_Page_MacroEditor();
-                DataCenter._UC_Page_MacroEditor.Reload(Convert.ToInt32(DataCenter.FocusIndex));
-
-                DataCenter._MainWindow.Canvas_Main.Height = 655;
-                DataCenter._MainWindow.Canvas_LuckTab.Visibility = Visibility.Visible;
-                DataCenter._MainWindow.Canvas_Sub.Children.Clear();
-                DataCenter._MainWindow.Canvas_Sub.Children.Add(DataCenter._UC_Page_MacroEditor);
+                UC_Page_MacroEditor.Open();
             }
             else
             {
