@@ -58,4 +58,11 @@ namespace NORMEDEX
         // Master Mouse L series
         DEV_MMouse_L,
     }
+
+    /// <summary>
+    /// Effect indices passed straight to SwitchLedEffect; the native SDK defines their values.
+    /// </summary>
+    public enum EFF_INDEX
+    {
+    }
 }
