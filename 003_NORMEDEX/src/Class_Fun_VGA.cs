@@ -245,7 +245,7 @@ namespace NORMEDEX
                             string Temp_Temp = "";
                             // List_Support layout: fields 0-3 are the key, 4 is the name, 5-7 are
                             // the OC, Gaming and Silent clocks, 8 is the type, 9 is the fan point
-                            // count, and fan pairs start at 10. Lines with 11 fields or fewer are
+                            // count, and fan pairs start at 10. Lines with 10 fields or fewer are
                             // ignored.
                             if (Temp_String.Length > 10)
                             {

@@ -9,12 +9,11 @@ namespace NORMEDEX
         private static readonly VGA_Library Library = new VGA_Library("ADL");
 
         /// <summary>
-        /// Starts the library; false when the driver reports no adapter.
+        /// Starts a library session; false when the driver reports no adapter.
         /// </summary>
         public static bool ADL_Initialize()
         {
-            DeviceStubs.DeviceLog.Write("ADL_Initialize");
-            return Library.Count > 0;
+            return Library.Initialize("ADL_Initialize");
         }
 
         public static void ADL_Unload()

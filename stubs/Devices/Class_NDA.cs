@@ -9,12 +9,11 @@ namespace NORMEDEX
         private static readonly VGA_Library Library = new VGA_Library("NDA");
 
         /// <summary>
-        /// Starts the library; false when the driver reports no adapter.
+        /// Starts a library session; false when the driver reports no adapter.
         /// </summary>
         public static bool NDA_Initialize()
         {
-            DeviceStubs.DeviceLog.Write("NDA_Initialize");
-            return Library.Count > 0;
+            return Library.Initialize("NDA_Initialize");
         }
 
         public static void NDA_Unload()

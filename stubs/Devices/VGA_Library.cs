@@ -25,6 +25,18 @@ namespace NORMEDEX
         }
 
         /// <summary>
+        /// Logs the start of a session, which begins with nothing written; true when the driver
+        /// reports an adapter.
+        /// </summary>
+        public bool Initialize(string sName)
+        {
+            DeviceLog.Write(sName);
+            lock (Dictionary_Written)
+                Dictionary_Written.Clear();
+            return Count > 0;
+        }
+
+        /// <summary>
         /// Logs the call; the first argument is the adapter index. True when that adapter exists.
         /// </summary>
         public bool Call(string sName, params object[] Args)
