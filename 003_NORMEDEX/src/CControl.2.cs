@@ -838,9 +838,9 @@ namespace NORMEDEX
                                                 case EnumChipest.AMD:
                                                     // Two AMD calls 30 ms apart: mode 24 with 4, then
                                                     // mode 27 with 6 and true.
-                                                    Class_ADL.ADL_SetIlluminationParm((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[0], 24, 1, 0, 0, 0, 4, 0, 0, false);
+                                                    Class_ADL.ADL_SetIlluminationParm((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], 24, 1, 0, 0, 0, 4, 0, 0, false);
                                                     Thread.Sleep(30);
-                                                    Class_ADL.ADL_SetIlluminationParm((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[0], 27, 1, 0, 0, 0, 6, 0, 0, true);
+                                                    Class_ADL.ADL_SetIlluminationParm((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], 27, 1, 0, 0, 0, 6, 0, 0, true);
                                                     break;
                                                 case EnumChipest.NVMusic:
                                                     // The same mask check as the static style: a single

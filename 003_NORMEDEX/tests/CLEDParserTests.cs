@@ -11,7 +11,7 @@ namespace NORMEDEX.Tests
     /// <summary>
     /// CLEDParser fills static lists that the lighting tests also set, so these share their collection.
     /// </summary>
-    [Collection("LED")]
+    [Collection("DeviceLog")]
     public class CLEDParserTests
     {
         private static CLEDParser ParseText(string sText, out bool bResult)
