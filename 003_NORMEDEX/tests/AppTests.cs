@@ -37,7 +37,7 @@ namespace NORMEDEX.Tests
             File.Delete(sLogFile);
 
             Assert.Contains("Support.cfg parsed: 1 motherboard, 1 graphics, 0 graphics number lines", sOutput);
-            Assert.Contains("Board: Sample Board Maker X299 SAMPLE (MS-7A94) 1.0 (X299)", sOutput);
+            Assert.Contains("Board: Sample Board Maker X299 SAMPLE BOARD 1.0 (X299)", sOutput);
             Assert.Contains("Graphics: 1 card(s) matched, started (AMD False, NVIDIA True)", sOutput);
             Assert.Contains("LED settings: 2 zone(s) loaded", sOutput);
             Assert.EndsWith("Stopped", sOutput.Trim());

@@ -19,17 +19,17 @@ namespace NORMEDEX.Tests
         public void ParseCfgFile_SplitsTheThreeSectionsAndDropsLinesWithSemicolons()
         {
             bool bResult;
-            Class_ParseCfg cfg = ParseText("[Motherboard]\nMS-7A32\n; comment\n\n[Graphics]\nGTX 1080,10DE,1B06\nGTX;skipped\n[GraphicsNumber]\n3660\n3661\n", out bResult);
+            Class_ParseCfg cfg = ParseText("[Motherboard]\nSAMPLE-BOARD\n; comment\n\n[Graphics]\nGTX 1080,10DE,1B06\nGTX;skipped\n[GraphicsNumber]\n3660\n3661\n", out bResult);
 
             Assert.True(bResult);
-            Assert.Equal(new[] { "MS-7A32" }, cfg.List_Motherboard);
+            Assert.Equal(new[] { "SAMPLE-BOARD" }, cfg.List_Motherboard);
             Assert.Equal(new[] { "GTX 1080,10DE,1B06" }, cfg.List_Graphics);
             Assert.Equal(new[] { "3660", "3661" }, cfg.List_GraphicsNumber);
         }
 
         [Theory]
-        [InlineData("[Motherboard]\nMS-7A32\n[GraphicsNumber]\n3660\n")]
-        [InlineData("[Graphics]\nGTX 1080\n[Motherboard]\nMS-7A32\n[GraphicsNumber]\n3660\n")]
+        [InlineData("[Motherboard]\nSAMPLE-BOARD\n[GraphicsNumber]\n3660\n")]
+        [InlineData("[Graphics]\nGTX 1080\n[Motherboard]\nSAMPLE-BOARD\n[GraphicsNumber]\n3660\n")]
         public void ParseCfgFile_RefusesMissingOrMisorderedHeaders(string sText)
         {
             bool bResult;
