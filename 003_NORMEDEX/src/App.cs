@@ -49,7 +49,7 @@ namespace NORMEDEX
             Class_Fun_VGA Fun_VGA = new Class_Fun_VGA();
             bool bMatched = Fun_VGA.Compare_Support_VGA(ParseCfg.List_Graphics, ParseCfg.List_GraphicsNumber);
             bool bStarted = bMatched && Fun_VGA.Init_VGA();
-            Console.WriteLine("Graphics: {0} card(s) matched, {1} (AMD {2}, NVIDIA {3})", bMatched ? Fun_VGA.List_VGA_AdapterSettings.Count : 0, bStarted ? "started" : "not started", Fun_VGA.Init_VGA_AMD_Status, Fun_VGA.Init_VGA_NVIDIA_Status);
+            Console.WriteLine("Graphics: {0} card(s) matched, {1} (AMD {2}, NVIDIA {3})", Fun_VGA.List_Support_Index.Count, bStarted ? "started" : "not started", Fun_VGA.Init_VGA_AMD_Status, Fun_VGA.Init_VGA_NVIDIA_Status);
 
             CLEDParser LEDParser = new CLEDParser(sWorkPath);
             if (LEDParser.ParseLEDFile())
