@@ -79,11 +79,13 @@ namespace DalteVel
         private void Button_Setting_Click(object sender, RoutedEventArgs e)
         {
             // One dialog, owned by the main window so that it closes with it; its Save, Cancel and
-            // Close hide it and set the status back to Iddle.
+            // Close hide it and set the status back to Iddle. Once the window itself is closed
+            // (Alt+F4), the next click makes a new one.
             if (_Window_Setting == null)
             {
                 _Window_Setting = new Window_Setting();
                 _Window_Setting.Owner = DataCenter._MainWindow;
+                _Window_Setting.Closed += delegate { _Window_Setting = null; };
             }
             DataCenter.Status = DataCenter.StatusFlag.Stop;
             _Window_Setting.ShowDialog();
