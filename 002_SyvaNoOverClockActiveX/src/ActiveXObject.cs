@@ -53,9 +53,8 @@ namespace SyvaNo.OverClock.ActiveX
                         if (PortNumberWatcher != null)
                         {
                             bool bSuccess = false;
-                            // Retries Start every second with no limit, so construction can block
-                            // indefinitely if WMI keeps refusing. Each retry also adds the handler
-                            // again, so a later event can run it several times.
+                            // A refused Start goes to the outer catch, so it counts as one of the
+                            // attempts above and the next one subscribes a new watcher once.
                             while (!bSuccess)
                             {
                                 try
@@ -66,7 +65,7 @@ namespace SyvaNo.OverClock.ActiveX
                                 }
                                 catch (Exception ex)
                                 {
-                                    Thread.Sleep(1000);
+                                    throw;
                                 }
                             }
 

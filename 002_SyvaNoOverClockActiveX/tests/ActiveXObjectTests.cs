@@ -311,6 +311,11 @@ namespace SyvaNo.OverClock.ActiveX.Tests
             // A file that does not exist is refused before the service is asked.
             Assert.False(Writer.AddRunWhenWindowsStart("Tool", sExe + ".missing", ""));
             Assert.False(Reader.GetRunWhenWindowsStart("Tool"));
+
+            // Spaces and query separators stay in the name they are part of.
+            Assert.True(Writer.AddRunWhenWindowsStart("Tool Box#1", sExe, "--hidden"));
+            Assert.False(Reader.GetRunWhenWindowsStart("Tool"));
+            Assert.True(Reader.GetRunWhenWindowsStart("Tool Box#1"));
         }
 
         [Theory]
@@ -351,6 +356,18 @@ namespace SyvaNo.OverClock.ActiveX.Tests
             Assert.All(Support(ActiveX), Assert.False);
             Assert.All(Resettable(ActiveX), Assert.False);
             Assert.All(Incompatible.Paths(), p => Assert.Equal("/activex/version", p));
+        }
+
+        [Fact]
+        public void SetsToAServiceThatStoppedFail()
+        {
+            Service Stopped = Start();
+            ActiveXObject ActiveX = Connect();
+            List_Service.Remove(Stopped);
+            Stopped.Dispose();
+
+            Assert.All(SetEach(ActiveX), Assert.False);
+            Assert.False(ActiveX.SYSTEM.RemoveRunWhenWindowsStart("Tool"));
         }
     }
 }

@@ -71,7 +71,7 @@ namespace ActiveXService
 
         /// <summary>
         /// Answers "get|set key value" on one path. EyeRest sends the scene alone ("set Cinema"),
-        /// run-when-Windows-starts entries are kept by name and answered "name=1" while present.
+        /// run-when-Windows-starts entries are kept by their quoted name and answered "name=1" while present.
         /// </summary>
         private static string Answer(string sPath, string sQuery)
         {
@@ -95,10 +95,12 @@ namespace ActiveXService
 
             if (sKey.EndsWith("rwws_x86"))
             {
-                string sName = sValue.Split(' ')[0];
+                // The name comes first, quoted or up to a space: "name" "path" command line.
+                int iEnd = sValue.StartsWith("\"") ? sValue.IndexOf('"', 1) + 1 : (sValue + " ").IndexOf(' ');
+                string sName = sValue.Substring(0, iEnd).Trim('"');
                 if (sKey == "add_rwws_x86")
                 {
-                    State["rwws_x86 " + sName] = sValue.Substring(sName.Length).Trim();
+                    State["rwws_x86 " + sName] = sValue.Substring(iEnd).Trim();
                 }
                 else if (sKey == "remove_rwws_x86")
                 {

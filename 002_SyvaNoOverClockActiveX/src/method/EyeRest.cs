@@ -67,8 +67,8 @@ namespace SyvaNo.OverClock.ActiveX.method
         }
 
         /// <summary>
-        /// Any value outside the four named modes is sent as Standard. Returns true whenever
-        /// support is on, even if the request failed.
+        /// Any value outside the four named modes is sent as Standard. Returns true when
+        /// support is on and the service answered.
         /// </summary>
         public bool SetSceneMode(SceneModeType _SceneMode)
         {
@@ -99,7 +99,7 @@ namespace SyvaNo.OverClock.ActiveX.method
             }
 
             CheckResponse();
-            return true;
+            return sWebException == "OK";
         }
 
         /// <summary>

@@ -138,7 +138,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
         /// <summary>
         /// Reply is parsed afterwards so vrmode reflects what the service reports, not the
-        /// argument. Returns true whenever support is on.
+        /// argument. Returns true when support is on and the service answered.
         /// </summary>
         public bool SetVRMode(bool _VRMode)
         {
@@ -156,7 +156,7 @@ namespace SyvaNo.OverClock.ActiveX.method
                 Connection_WebServer("?set VRMode 0");
             }
             CheckResponse();
-            return true;
+            return sWebException == "OK";
         }
 
         /// <summary>

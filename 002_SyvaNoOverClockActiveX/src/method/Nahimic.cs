@@ -69,8 +69,8 @@ namespace SyvaNo.OverClock.ActiveX.method
         }
 
         /// <summary>
-        /// State comes from the reply's VRState line; returns true whenever support is on, even if
-        /// the request failed.
+        /// State comes from the reply's VRState line; returns true when support is on and the
+        /// service answered.
         /// </summary>
         public bool SetNahimicVR(bool _NahimicVR)
         {
@@ -88,7 +88,7 @@ namespace SyvaNo.OverClock.ActiveX.method
                 Connection_WebServer("?set VRState 0");
             }
             CheckResponse();
-            return true;
+            return sWebException == "OK";
         }
 
         private void CheckResponse()

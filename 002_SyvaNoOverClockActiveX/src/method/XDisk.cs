@@ -164,11 +164,11 @@ namespace SyvaNo.OverClock.ActiveX.method
                 Connection_WebServer("?set optimize 0");
             }
             CheckResponse();
-            return true;
+            return sWebException == "OK";
         }
 
         /// <summary>
-        /// Parameter named _Optimize sets the OptaneDisk flag. Returns true whenever support is on.
+        /// Parameter named _Optimize sets the OptaneDisk flag. Returns true when the service answered.
         /// </summary>
         public bool SetOptaneDisk(bool _Optimize)
         {
@@ -186,7 +186,7 @@ namespace SyvaNo.OverClock.ActiveX.method
                 Connection_WebServer("?set OptaneDisk 0");
             }
             CheckResponse();
-            return true;
+            return sWebException == "OK";
         }
 
         /// <summary>

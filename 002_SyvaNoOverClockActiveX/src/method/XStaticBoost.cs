@@ -121,7 +121,7 @@ namespace SyvaNo.OverClock.ActiveX.method
         }
 
         /// <summary>
-        /// Returns true whenever the request was sent, not whether the service applied it. The
+        /// Returns true when the service answered the request, not whether it applied it. The
         /// cached value follows the echoed response, if any.
         /// </summary>
         public bool SetBoost(bool _Boost)
@@ -133,7 +133,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return true;
+                return sWebException == "OK";
             }
             else { return false; }
         }
@@ -147,7 +147,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return true;
+                return sWebException == "OK";
             }
             else { return false; }
         }
@@ -161,7 +161,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return true;
+                return sWebException == "OK";
             }
             else { return false; }
         }
@@ -175,7 +175,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return true;
+                return sWebException == "OK";
             }
             else { return false; }
         }
@@ -189,7 +189,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return true;
+                return sWebException == "OK";
             }
             else { return false; }
         }
@@ -207,7 +207,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return true;
+                return sWebException == "OK";
             }
             else { return false; }
         }

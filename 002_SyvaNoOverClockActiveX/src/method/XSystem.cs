@@ -58,7 +58,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return true;
+                return sWebException == "OK";
             }
             else { return false; }
         }
@@ -71,7 +71,7 @@ namespace SyvaNo.OverClock.ActiveX.method
         {
             if (spport && sName != string.Empty )
             {
-                Connection_WebServer(string.Format("?get rwws_x86 {0}", sName));
+                Connection_WebServer(string.Format("?get rwws_x86 \"{0}\"", sName));
     
                 return CheckResponse(); 
             }
@@ -86,8 +86,8 @@ namespace SyvaNo.OverClock.ActiveX.method
                 // file returns false without a request.
                 if(System.IO.File.Exists(sExecutablePath))
                 {
-                    // The path is quoted so spaces survive. The name and sCmd are sent as is.
-                    Connection_WebServer(string.Format("?set add_rwws_x86 {0} \"{1}\" {2}", sName, sExecutablePath ,sCmd));
+                    // The name and the path are quoted so spaces survive; sCmd is the rest of the line.
+                    Connection_WebServer(string.Format("?set add_rwws_x86 \"{0}\" \"{1}\" {2}", sName, sExecutablePath ,sCmd));
     
                     return CheckResponse();    
                 }
@@ -103,11 +103,11 @@ namespace SyvaNo.OverClock.ActiveX.method
         {
             if (spport && sName != string.Empty)
             {
-                Connection_WebServer(string.Format("?set remove_rwws_x86 {0}", sName));
+                Connection_WebServer(string.Format("?set remove_rwws_x86 \"{0}\"", sName));
 
-                // Inverted because the service reports whether the entry still exists. A response
-                // with no result line also gives false, which reads here as success.
-                return !CheckResponse();
+                // Inverted because the service reports whether the entry still exists. A failed
+                // request gives false; a reply with no result line reads here as success.
+                return sWebException == "OK" && !CheckResponse();
             }
             else { return false; }
         }

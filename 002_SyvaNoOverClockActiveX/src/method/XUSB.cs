@@ -81,7 +81,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return true;
+                return sWebException == "OK";
             }
             else { return false; }
         }

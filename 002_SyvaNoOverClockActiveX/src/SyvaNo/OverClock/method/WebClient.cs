@@ -12,7 +12,7 @@ namespace SyvaNo.OverClock.method
         public string sAbsolutePath { get; protected set; }
         protected string sRequestData = "";
         protected string sResponseData = "";
-        private string sWebException = "";
+        protected string sWebException = "";
 
         public WebClient()
         {
@@ -23,7 +23,7 @@ namespace SyvaNo.OverClock.method
         }
 
         /// <summary>
-        /// Always returns true. On any WebException sResponseData stays empty, so callers' parsers
+        /// Returns false on any WebException; sResponseData then stays empty, so callers' parsers
         /// find no keys and keep their previous values.
         /// </summary>
         protected bool Connection_WebServer(string sQuery)
@@ -31,9 +31,10 @@ namespace SyvaNo.OverClock.method
             sRequestData = "";
             sResponseData = "";
             // Queries contain spaces, e.g. "?get optimize" becomes "%20" in the URL; the service
-            // reads the command from the query text.
-            sRequestData = Uri.EscapeUriString(string.Format("http://localhost:{0}{1}{2}", iPortNumber.ToString(), sAbsolutePath, sQuery));
+            // reads the command from the query text, so all of it after "?" is escaped as data.
+            sRequestData = string.Format("http://localhost:{0}{1}{2}", iPortNumber.ToString(), sAbsolutePath, sQuery == "" ? "" : "?" + Uri.EscapeDataString(sQuery.Substring(1)));
             sWebException = "";
+            WebResponse _WebResponse = null;
 
             try
             {
@@ -61,7 +62,7 @@ namespace SyvaNo.OverClock.method
                 //-------WriteProcess(POST)-------
 
                 //Get HttpWebResponse From HttpWebRequest Resopnse
-                WebResponse _WebResponse = _HttpWebRequest.GetResponse();
+                _WebResponse = _HttpWebRequest.GetResponse();
                 stream = _WebResponse.GetResponseStream();
 
                 //Read HttpWebResponse
@@ -80,6 +81,7 @@ namespace SyvaNo.OverClock.method
             {
                 // Only records the status name; exceptions other than WebException are not caught
                 // and reach the caller.
+                if (_WebException.Response != null) { _WebException.Response.Close(); }
                 switch (_WebException.Status)
                 {
                     case WebExceptionStatus.CacheEntryNotFound:
@@ -147,8 +149,12 @@ namespace SyvaNo.OverClock.method
                         break;
                 }
             }
+            finally
+            {
+                if (_WebResponse != null) { _WebResponse.Close(); }
+            }
 
-            return true;
+            return sWebException == "OK";
         }
 
         protected static string JsonSerializer<T>(T t)
