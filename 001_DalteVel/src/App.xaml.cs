@@ -39,9 +39,9 @@ namespace DalteVel
             // Any exception ends the scan with no message, whether it comes from WMI or from a
             // Substring on an unexpected PNPDeviceID. Devices added before the failure stay in the
             // list.
+            System.Management.ManagementObjectSearcher objMOS = null;
             try
             {
-                System.Management.ManagementObjectSearcher objMOS = null;
                 objMOS = new System.Management.ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_VideoController");
                 foreach (System.Management.ManagementObject obj in objMOS.Get())
                 {
@@ -69,6 +69,7 @@ namespace DalteVel
             }
             catch (Exception)
             {
+                if (objMOS != null) { objMOS.Dispose(); }
             }
             #endregion
 

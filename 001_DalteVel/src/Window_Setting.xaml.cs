@@ -111,8 +111,9 @@ namespace DalteVel
                 }
 
                 INIFile INI = new INIFile(DataCenter.OptionDirectory);
-                INI.Write("Record", "StartKey", TextBox_StartHotkey.Text);
-                INI.Write("Record", "StopKey", TextBox_StopHotkey.Text);
+                // An empty box keeps the saved keys as it keeps those in memory.
+                INI.Write("Record", "StartKey", DataCenter.Recoeder_StartKey);
+                INI.Write("Record", "StopKey", DataCenter.Recoeder_StopKey);
 
                 DataCenter.Status = DataCenter.StatusFlag.Iddle;
                 this.Hide();
