@@ -77,9 +77,9 @@ namespace NORMEDEX
         private readonly int[] colorList = { 1, 2, 3, 4, 6, 5, 7, 1 };
 
         /// <summary>
-        /// Temperature band last written ("Green", "Blue", "Red").
+        /// Per zone: temperature band last written ("Green", "Blue", "Red").
         /// </summary>
-        private string sCurrentTempColor = "";
+        private string[] Array_CurrentTempColor = new string[0];
 
         /// <summary>
         /// Style of the last graphics effect applied; a new NVIDIA timer thread runs it.
@@ -111,8 +111,8 @@ namespace NORMEDEX
         private Thread Thread_Sound = null;
 
         /// <summary>
-        /// Sizes the per-zone counts to CLEDParser.List_PartItem, so every zone is written on the
-        /// first pass, and starts the sound sampling and both loops on their own threads.
+        /// Sizes the per-zone counts and temperature bands to CLEDParser.List_PartItem, so every
+        /// zone is written on the first pass, and starts the sound sampling and both loops on their own threads.
         /// </summary>
         public void Start()
         {
@@ -120,6 +120,7 @@ namespace NORMEDEX
             Array_DeviceEffectCounts = new int[iCount];
             Array_DeviceColorCounts = new int[iCount];
             Array_DeviceRainbowCounts = new int[iCount];
+            Array_CurrentTempColor = new string[iCount];
             iGTXLEDSelect = GetGTXLEDSelect();
 
             IsRunning = true;

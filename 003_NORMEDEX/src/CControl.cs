@@ -365,30 +365,28 @@ namespace NORMEDEX
                                             // lit channel, while TemperatureMode below sends 255.
                                             if (mb_control.MotherBoard_Info.Temperature < 40)
                                             {
-                                                // sCurrentTempColor remembers the last band written,
-                                                // so the chip is only written when the band changes.
-                                                // It is a single field shared by all zones and by
-                                                // TemperatureMode below. A second zone in the same
-                                                // band on the same reading therefore gets no write.
-                                                if (sCurrentTempColor != "Green")
+                                                // Array_CurrentTempColor remembers the last band
+                                                // written to each zone, so the chip is only written
+                                                // when the zone's band changes.
+                                                if (Array_CurrentTempColor[ii] != "Green")
                                                 {
-                                                    sCurrentTempColor = "Green";
+                                                    Array_CurrentTempColor[ii] = "Green";
                                                     MB.SetColorMode(0, 15, 0);
                                                 }
                                             }
                                             else if (mb_control.MotherBoard_Info.Temperature < 60)
                                             {
-                                                if (sCurrentTempColor != "Blue")
+                                                if (Array_CurrentTempColor[ii] != "Blue")
                                                 {
-                                                    sCurrentTempColor = "Blue";
+                                                    Array_CurrentTempColor[ii] = "Blue";
                                                     MB.SetColorMode(0, 0, 15);
                                                 }
                                             }
                                             else if (mb_control.MotherBoard_Info.Temperature >= 60)
                                             {
-                                                if (sCurrentTempColor != "Red")
+                                                if (Array_CurrentTempColor[ii] != "Red")
                                                 {
-                                                    sCurrentTempColor = "Red";
+                                                    Array_CurrentTempColor[ii] = "Red";
                                                     MB.SetColorMode(15, 0, 0);
                                                 }
                                             }
@@ -2323,9 +2321,9 @@ namespace NORMEDEX
                                                     // CON_StyleBK then CON_StyleLD before each colour.
                                                     if (mb_control.MotherBoard_Info.Temperature < 40)
                                                     {
-                                                        if (sCurrentTempColor != "Green")
+                                                        if (Array_CurrentTempColor[ii] != "Green")
                                                         {
-                                                            sCurrentTempColor = "Green";
+                                                            Array_CurrentTempColor[ii] = "Green";
                                                             mb_control.LEDMysticControl(CON_StyleBK);
                                                             mb_control.LEDMysticControl(CON_StyleLD);
                                                             mb_control.SetMysticLEDColor(0, 255, 0);
@@ -2333,9 +2331,9 @@ namespace NORMEDEX
                                                     }
                                                     else if (mb_control.MotherBoard_Info.Temperature < 60)
                                                     {
-                                                        if (sCurrentTempColor != "Blue")
+                                                        if (Array_CurrentTempColor[ii] != "Blue")
                                                         {
-                                                            sCurrentTempColor = "Blue";
+                                                            Array_CurrentTempColor[ii] = "Blue";
                                                             mb_control.LEDMysticControl(CON_StyleBK);
                                                             mb_control.LEDMysticControl(CON_StyleLD);
                                                             mb_control.SetMysticLEDColor(0, 0, 255);
@@ -2343,9 +2341,9 @@ namespace NORMEDEX
                                                     }
                                                     else if (mb_control.MotherBoard_Info.Temperature >= 60)
                                                     {
-                                                        if (sCurrentTempColor != "Red")
+                                                        if (Array_CurrentTempColor[ii] != "Red")
                                                         {
-                                                            sCurrentTempColor = "Red";
+                                                            Array_CurrentTempColor[ii] = "Red";
                                                             mb_control.LEDMysticControl(CON_StyleBK);
                                                             mb_control.LEDMysticControl(CON_StyleLD);
                                                             mb_control.SetMysticLEDColor(255, 0, 0);
@@ -2361,25 +2359,25 @@ namespace NORMEDEX
                                                     // mystic address; no mode is set here.
                                                     if (mb_control.MotherBoard_Info.Temperature < 40)
                                                     {
-                                                        if (sCurrentTempColor != "Green")
+                                                        if (Array_CurrentTempColor[ii] != "Green")
                                                         {
-                                                            sCurrentTempColor = "Green";
+                                                            Array_CurrentTempColor[ii] = "Green";
                                                             mb_control.SetMysticLEDColorV2(_AddrsEff[1][0], _AddrsEff[1][1], _AddrsEff[1][2], 0, 255, 0);
                                                         }
                                                     }
                                                     else if (mb_control.MotherBoard_Info.Temperature < 60)
                                                     {
-                                                        if (sCurrentTempColor != "Blue")
+                                                        if (Array_CurrentTempColor[ii] != "Blue")
                                                         {
-                                                            sCurrentTempColor = "Blue";
+                                                            Array_CurrentTempColor[ii] = "Blue";
                                                             mb_control.SetMysticLEDColorV2(_AddrsEff[1][0], _AddrsEff[1][1], _AddrsEff[1][2], 0, 0, 255);
                                                         }
                                                     }
                                                     else if (mb_control.MotherBoard_Info.Temperature >= 60)
                                                     {
-                                                        if (sCurrentTempColor != "Red")
+                                                        if (Array_CurrentTempColor[ii] != "Red")
                                                         {
-                                                            sCurrentTempColor = "Red";
+                                                            Array_CurrentTempColor[ii] = "Red";
                                                             mb_control.SetMysticLEDColorV2(_AddrsEff[1][0], _AddrsEff[1][1], _AddrsEff[1][2], 255, 0, 0);
                                                         }
                                                     }

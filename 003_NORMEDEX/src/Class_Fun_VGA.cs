@@ -179,12 +179,14 @@ namespace NORMEDEX
             List_WMI_VGA.Clear();
             try
             {
-                // The whole scan sits in one try block. An exception on any adapter, such as a
-                // missing property or an ID without the expected markers, stops the scan there.
-                // Adapters already added stay in the list and no error reaches the caller.
+                // The whole scan sits in one try block. An adapter without a name or device ID is
+                // skipped; any other exception on an adapter, such as an ID too short for the
+                // expected markers, stops the scan there. Adapters already added stay in the list
+                // and no error reaches the caller.
                 ManagementObjectSearcher query = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_VideoController");
                 foreach (ManagementObject manage in query.Get())
                 {
+                    if (manage["Name"] == null || manage["PNPDeviceID"] == null) continue;
                     WMI_VGA aa = new WMI_VGA();
                     aa.Name = manage["Name"].ToString();
                     aa.PNPDeviceID = manage["PNPDeviceID"].ToString();
@@ -594,6 +596,7 @@ namespace NORMEDEX
                         Main_Display = manage["DeviceID"].ToString();
                         Main_Display = Main_Display.Replace(@"DesktopMonitor", @"\\.\DISPLAY");
                     }
+                query.Dispose();
 
                 if (ADL_FN != null && Init_VGA_AMD_Status)
                 {

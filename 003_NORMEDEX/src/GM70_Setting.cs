@@ -142,10 +142,8 @@ namespace NORMEDEX
         {
             string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             path += @"\MSI\PELRAVELGamingCenter\";
-            // The file name comes from the first eight characters of ProfileName, not from
-            // profileNum, so the name must already hold "ProfileN" (or similar) for readBIN to
-            // find the file again. Any NUL characters in those eight end up in the path.
-            string str2 = new string(this.ProfileName, 0, 8);
+            // The file is named after profileNum, "ProfileN", where readBIN looks for it.
+            string str2 = "Profile" + profileNum;
             string str3 = path + str2 + ".gmpfl";
             using (Stream stream = File.Open(str3, FileMode.Create))
             {

@@ -218,6 +218,22 @@ namespace NORMEDEX.Tests
         }
 
         [Fact]
+        public void TemperatureMode_EachV2ZoneGetsItsBandColour_AgainAfterARestart()
+        {
+            SetState("MB.Temperature=39\n");
+            Start(Zone("M", EnumChipest.ENE_6K79, EnumStyle.TemperatureMode, Rows(new[] { 1, 2 }, new[] { 1, 2, 4 })),
+                  Zone("M", EnumChipest.ENE_5K48, EnumStyle.TemperatureMode, Rows(new[] { 2, 4 }, new[] { 8, 16, 32 })));
+
+            string[] Lines = WaitFor(Log => Log.Contains("SetMysticLEDColorV2 1 2 4 0 255 0") && Log.Contains("SetMysticLEDColorV2 8 16 32 0 255 0"));
+            Assert.Contains("SetMysticLEDColorV2 8 16 32 0 255 0", Lines);
+
+            Control.Stop();
+            Control.Start();
+            Lines = WaitFor(Log => Count(Log, "SetMysticLEDColorV2 1 2 4 0 255 0") >= 2);
+            Assert.Equal(2, Count(Lines, "SetMysticLEDColorV2 1 2 4 0 255 0"));
+        }
+
+        [Fact]
         public void MusicStyles_FollowTheSoundLevels()
         {
             SetState("Sound.Peak=100\nSound.PeakL=70\nSound.PeakR=30\n");

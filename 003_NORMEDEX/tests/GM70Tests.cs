@@ -53,10 +53,9 @@ namespace NORMEDEX.Tests
         }
 
         [Fact]
-        public void writeBIN_WritesTheFileNamedByTheProfileName_AndreadBINReadsItBack()
+        public void writeBIN_WritesTheProfilesFile_AndreadBINReadsItBack()
         {
             GM70_Setting Setting = new GM70_Setting();
-            "Profile2".CopyTo(0, Setting.ProfileName, 0, 8);
             Data.CopyTo(Setting.ProfileData, 0);
 
             Setting.writeBIN(2);

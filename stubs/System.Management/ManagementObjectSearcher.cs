@@ -22,7 +22,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private string sClassName;
 
@@ -32,6 +32,13 @@ namespace System.Management
             if (!Select.Success)
                 throw new ArgumentException("Only SELECT * FROM <Class> is answered: " + sQuery);
             sClassName = Select.Groups[1].Value;
+        }
+
+        /// <summary>
+        /// Holds no handle: each Get reads the data file anew and closes it.
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         public List<ManagementObject> Get()
