@@ -99,7 +99,7 @@ namespace SyvaNo.OverClock.ActiveX.method
             }
 
             CheckResponse();
-            return sWebException == "OK";
+            return bAnswered;
         }
 
         /// <summary>

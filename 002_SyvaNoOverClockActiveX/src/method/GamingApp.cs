@@ -156,7 +156,7 @@ namespace SyvaNo.OverClock.ActiveX.method
                 Connection_WebServer("?set VRMode 0");
             }
             CheckResponse();
-            return sWebException == "OK";
+            return bAnswered;
         }
 
         /// <summary>

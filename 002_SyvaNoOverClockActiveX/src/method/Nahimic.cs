@@ -88,7 +88,7 @@ namespace SyvaNo.OverClock.ActiveX.method
                 Connection_WebServer("?set VRState 0");
             }
             CheckResponse();
-            return sWebException == "OK";
+            return bAnswered;
         }
 
         private void CheckResponse()

@@ -111,7 +111,7 @@ namespace SyvaNo.OverClock.ActiveX.method
                 Connection_WebServer("?set optimize 0");
             }
             CheckResponse();
-            return sWebException == "OK";
+            return bAnswered;
         }
 
         private void CheckResponse()

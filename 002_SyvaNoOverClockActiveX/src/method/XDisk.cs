@@ -164,7 +164,7 @@ namespace SyvaNo.OverClock.ActiveX.method
                 Connection_WebServer("?set optimize 0");
             }
             CheckResponse();
-            return sWebException == "OK";
+            return bAnswered;
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace SyvaNo.OverClock.ActiveX.method
                 Connection_WebServer("?set OptaneDisk 0");
             }
             CheckResponse();
-            return sWebException == "OK";
+            return bAnswered;
         }
 
         /// <summary>

@@ -133,7 +133,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return sWebException == "OK";
+                return bAnswered;
             }
             else { return false; }
         }
@@ -147,7 +147,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return sWebException == "OK";
+                return bAnswered;
             }
             else { return false; }
         }
@@ -161,7 +161,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return sWebException == "OK";
+                return bAnswered;
             }
             else { return false; }
         }
@@ -175,7 +175,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return sWebException == "OK";
+                return bAnswered;
             }
             else { return false; }
         }
@@ -189,7 +189,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return sWebException == "OK";
+                return bAnswered;
             }
             else { return false; }
         }
@@ -207,7 +207,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return sWebException == "OK";
+                return bAnswered;
             }
             else { return false; }
         }

@@ -58,7 +58,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return sWebException == "OK";
+                return bAnswered;
             }
             else { return false; }
         }
@@ -107,7 +107,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 // Inverted because the service reports whether the entry still exists. A failed
                 // request gives false; a reply with no result line reads here as success.
-                return sWebException == "OK" && !CheckResponse();
+                return bAnswered && !CheckResponse();
             }
             else { return false; }
         }

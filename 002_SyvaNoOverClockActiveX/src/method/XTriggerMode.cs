@@ -73,7 +73,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return sWebException == "OK";
+                return bAnswered;
             }
             else { return false; }
         }
@@ -93,7 +93,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return sWebException == "OK";
+                return bAnswered;
             }
             else { return false; }
         }

@@ -81,7 +81,7 @@ namespace SyvaNo.OverClock.ActiveX.method
 
                 CheckResponse();
 
-                return sWebException == "OK";
+                return bAnswered;
             }
             else { return false; }
         }

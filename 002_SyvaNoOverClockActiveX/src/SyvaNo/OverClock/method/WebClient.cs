@@ -12,7 +12,12 @@ namespace SyvaNo.OverClock.method
         public string sAbsolutePath { get; protected set; }
         protected string sRequestData = "";
         protected string sResponseData = "";
-        protected string sWebException = "";
+        private string sWebException = "";
+
+        /// <summary>
+        /// Whether the last request was answered by the service.
+        /// </summary>
+        protected bool bAnswered { get { return sWebException == "OK"; } }
 
         public WebClient()
         {
@@ -154,7 +159,7 @@ namespace SyvaNo.OverClock.method
                 if (_WebResponse != null) { _WebResponse.Close(); }
             }
 
-            return sWebException == "OK";
+            return bAnswered;
         }
 
         protected static string JsonSerializer<T>(T t)
