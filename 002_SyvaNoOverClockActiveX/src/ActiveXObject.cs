@@ -1,6 +1,7 @@
 using System;
 using SyvaNo.OverClock.ActiveX.method;
 using System.Management;
+using System.Net;
 using System.Threading;
 
 namespace SyvaNo.OverClock.ActiveX
@@ -31,7 +32,7 @@ namespace SyvaNo.OverClock.ActiveX
             // Reads the 32-bit registry view path; a missing value yields -1, which falls outside
             // 0..65535 and leads to Not_Find.
             int iPortNumber = Convert.ToInt32(Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\PELRAVEL\ActiveX_Service", "PortNumber", -1));
-            if(iPortNumber >= 0 && iPortNumber <= 65535)
+            if(iPortNumber >= IPEndPoint.MinPort && iPortNumber <= IPEndPoint.MaxPort)
             {
                 // Up to 31 attempts, one second apart, to create the WMI watcher; the loop stops
                 // as soon as one exists.
@@ -155,7 +156,7 @@ namespace SyvaNo.OverClock.ActiveX
             iPortNumber = Convert.ToInt32(Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\PELRAVEL\ActiveX_Service", "PortNumber", -1));
             // A port outside 0..65535 or equal to 8080 is ignored, and the previous port and
             // IsSupport stay in effect.
-            if (iPortNumber >= 0 && iPortNumber <= 65535 && iPortNumber != 8080)
+            if (iPortNumber >= IPEndPoint.MinPort && iPortNumber <= IPEndPoint.MaxPort && iPortNumber != 8080)
             {
                 CPU.iPortNumber = iPortNumber;
                 USB.iPortNumber = iPortNumber;

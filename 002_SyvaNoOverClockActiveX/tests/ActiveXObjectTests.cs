@@ -139,7 +139,7 @@ namespace SyvaNo.OverClock.ActiveX.Tests
         private static bool[] Support(ActiveXObject a) => new[] { a.CPU.bSpport, a.USB.bSpport, a.DISK.bSpport, a.TriggerMode.bSpport, a.EYEREST.bSpport, a.GAMINGAPP.bSpport, a.NAHIMIC.bSpport, a.STATICBOOST.bSpport, a.SYSTEM.bSpport, a.Debug.bSpport };
 
         /// <summary>
-        /// One set on each client that has one; each returns whether it was sent.
+        /// One set on each client that has one; each returns whether the service answered.
         /// </summary>
         private static bool[] SetEach(ActiveXObject a) => new[] { a.CPU.SetOptimize(true), a.USB.SetOptimize(true), a.DISK.SetOptimize(true), a.TriggerMode.SetOptimize(true), a.EYEREST.SetSceneMode(EyeRest.SceneModeType.Gaming), a.GAMINGAPP.SetVRMode(true), a.NAHIMIC.SetNahimicVR(true), a.STATICBOOST.SetBoost(true), a.SYSTEM.SetMonitor(true) };
 
@@ -149,7 +149,7 @@ namespace SyvaNo.OverClock.ActiveX.Tests
         private static bool[] Resettable(ActiveXObject a) => new[] { a.CPU.Optimize, a.USB.Optimize, a.DISK.Optimize, a.TriggerMode.Optimize, a.STATICBOOST.Boost, a.SYSTEM.Monitor, a.CPU.CpuInfos.cpu_usage > 0, a.DISK.Storages.Count > 0 };
 
         [Fact]
-        public void A1_ConnectReturnsAtOnceSwitchesEveryClientOnAndReleaseStopsWatching()
+        public void ConnectReturnsAtOnceSwitchesEveryClientOnAndReleaseStopsWatching()
         {
             Service Running = Start();
             Stopwatch Watch = Stopwatch.StartNew();
@@ -167,7 +167,7 @@ namespace SyvaNo.OverClock.ActiveX.Tests
         }
 
         [Fact]
-        public void A2_PortChangeInTheRegistryRepointsEveryClient()
+        public void PortChangeInTheRegistryRepointsEveryClient()
         {
             Start();
             ActiveXObject ActiveX = Connect();
@@ -180,7 +180,7 @@ namespace SyvaNo.OverClock.ActiveX.Tests
         }
 
         [Fact]
-        public void A3_CpuOptimizeRoundTripAndUsage()
+        public void CpuOptimizeRoundTripAndUsage()
         {
             Start();
             Assert.True(Connect().CPU.SetOptimize(true));
@@ -192,7 +192,7 @@ namespace SyvaNo.OverClock.ActiveX.Tests
         }
 
         [Fact]
-        public void A4_UsbOptimizeRoundTrip()
+        public void UsbOptimizeRoundTrip()
         {
             Start();
             Assert.True(Connect().USB.SetOptimize(true));
@@ -201,7 +201,7 @@ namespace SyvaNo.OverClock.ActiveX.Tests
         }
 
         [Fact]
-        public void A5_DiskOptimizeOptaneAndStorageLists()
+        public void DiskOptimizeOptaneAndStorageLists()
         {
             Service Running = Start();
             ActiveXObject Writer = Connect();
@@ -224,7 +224,7 @@ namespace SyvaNo.OverClock.ActiveX.Tests
         }
 
         [Fact]
-        public void A6_TriggerOptimizeAndModeRoundTrip()
+        public void TriggerOptimizeAndModeRoundTrip()
         {
             Start();
             ActiveXObject Writer = Connect();
@@ -237,7 +237,7 @@ namespace SyvaNo.OverClock.ActiveX.Tests
         }
 
         [Fact]
-        public void A7_EyeRestSceneRoundTrip()
+        public void EyeRestSceneRoundTrip()
         {
             Start();
             Assert.True(Connect().EYEREST.SetSceneMode(EyeRest.SceneModeType.EyeCare));
@@ -246,7 +246,7 @@ namespace SyvaNo.OverClock.ActiveX.Tests
         }
 
         [Fact]
-        public void A8_GamingAppVrModeAndServiceCapabilities()
+        public void GamingAppVrModeAndServiceCapabilities()
         {
             Service Running = Start();
             Assert.True(Connect().GAMINGAPP.SetVRMode(true));
@@ -264,7 +264,7 @@ namespace SyvaNo.OverClock.ActiveX.Tests
         }
 
         [Fact]
-        public void A9_NahimicVrRoundTrip()
+        public void NahimicVrRoundTrip()
         {
             Start();
             Assert.True(Connect().NAHIMIC.SetNahimicVR(true));
@@ -273,7 +273,7 @@ namespace SyvaNo.OverClock.ActiveX.Tests
         }
 
         [Fact]
-        public void A10_StaticBoostRoundTrip()
+        public void StaticBoostRoundTrip()
         {
             Start();
             XStaticBoost Writer = Connect().STATICBOOST;
@@ -294,7 +294,7 @@ namespace SyvaNo.OverClock.ActiveX.Tests
         }
 
         [Fact]
-        public void A11_SystemMonitorAndRunWhenWindowsStartsEntries()
+        public void SystemMonitorAndRunWhenWindowsStartsEntries()
         {
             Start();
             XSystem Writer = Connect().SYSTEM;

@@ -168,16 +168,16 @@ namespace SyvaNo.OverClock.ActiveX.method
         }
 
         /// <summary>
-        /// Parameter named _Optimize sets the OptaneDisk flag. Returns true when the service answered.
+        /// Sets the OptaneDisk flag. Returns true when the service answered.
         /// </summary>
-        public bool SetOptaneDisk(bool _Optimize)
+        public bool SetOptaneDisk(bool _OptaneDisk)
         {
             if(spport == false)
             {
                 return false;
             }
 
-            if (_Optimize == true)
+            if (_OptaneDisk == true)
             {
                 Connection_WebServer("?set OptaneDisk 1");
             }

@@ -53,7 +53,7 @@ namespace SyvaNo.OverClock.ActiveX.method
         {
             if (spport)
             {
-                if ((bool)_Monitor) { Connection_WebServer("?set monitor 1"); }
+                if (_Monitor) { Connection_WebServer("?set monitor 1"); }
                 else { Connection_WebServer("?set monitor 0"); }
 
                 CheckResponse();

@@ -76,7 +76,7 @@ namespace SyvaNo.OverClock.ActiveX.method
         {
             if (spport)
             {
-                if ((bool)_Optimize) { Connection_WebServer("?set optimize 1"); }
+                if (_Optimize) { Connection_WebServer("?set optimize 1"); }
                 else { Connection_WebServer("?set optimize 0"); }
 
                 CheckResponse();
