@@ -49,20 +49,20 @@ namespace DalteVel
         /// <summary>
         /// The hotkey texts as the setting dialog shows them, e.g. "Ctrl + Alt + F5".
         /// </summary>
-        public static string Recoeder_StartKey = string.Empty;
-        public static string Recoeder_StopKey = string.Empty;
+        public static string Recorder_StartKey = string.Empty;
+        public static string Recorder_StopKey = string.Empty;
         public static RecordKeys RecStartKeys = new RecordKeys();
         public static RecordKeys RecStopKeys = new RecordKeys();
 
         /// <summary>
-        /// The option INI file (a file path, written with [Record] StartKey/StopKey).
+        /// The option INI file, written with [Record] StartKey/StopKey.
         /// </summary>
-        public static string OptionDirectory = AppDomain.CurrentDomain.BaseDirectory + "Option.ini";
+        public static string OptionFile = AppDomain.CurrentDomain.BaseDirectory + "Option.ini";
         /// <summary>
         /// The folder of the .Q scripts, ending in a separator so that a file name can follow.
         /// </summary>
         public static string ScriptDirectory = AppDomain.CurrentDomain.BaseDirectory + @"Script\";
-        public static List<ScriptInfo> List_Stript = new List<ScriptInfo>();
+        public static List<ScriptInfo> List_Script = new List<ScriptInfo>();
 
         /// <summary>
         /// "ScriptList" while a script item was focused last, with its list index in FocusIndex.

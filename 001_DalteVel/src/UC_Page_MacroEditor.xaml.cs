@@ -6,7 +6,7 @@ using System.Windows.Controls;
 namespace DalteVel
 {
     /// <summary>
-    /// The editor page, showing one script of List_Stript.
+    /// The editor page, showing one script of List_Script.
     /// </summary>
     public partial class UC_Page_MacroEditor : UserControl
     {
@@ -31,12 +31,12 @@ namespace DalteVel
         }
 
         /// <summary>
-        /// Loads the .Q file of List_Stript[iIndex]: its name and its text.
+        /// Loads the .Q file of List_Script[iIndex]: its name and its text.
         /// </summary>
         public void Reload(int iIndex)
         {
-            Label_ScriptName.Content = DataCenter.List_Stript[iIndex].FileName;
-            TextBox_Script.Text = File.ReadAllText(DataCenter.ScriptDirectory + DataCenter.List_Stript[iIndex].FileName + ".Q");
+            Label_ScriptName.Content = DataCenter.List_Script[iIndex].FileName;
+            TextBox_Script.Text = File.ReadAllText(DataCenter.ScriptDirectory + DataCenter.List_Script[iIndex].FileName + ".Q");
         }
     }
 }

@@ -21,13 +21,13 @@ namespace DalteVel
         }
 
         /// <summary>
-        /// Fills List_Stript and the page from ScriptDirectory. Each item's Tag is its list index
+        /// Fills List_Script and the page from ScriptDirectory. Each item's Tag is its list index
         /// and its DataContext the list entry, whose IsSelected is the file's [General] Enable.
         /// </summary>
         public void Reload()
         {
             Directory.CreateDirectory(DataCenter.ScriptDirectory);
-            DataCenter.List_Stript.Clear();
+            DataCenter.List_Script.Clear();
             StackPanel_Script.Children.Clear();
 
             foreach (string sFile in Directory.GetFiles(DataCenter.ScriptDirectory, "*.Q"))
@@ -39,12 +39,12 @@ namespace DalteVel
                 // A UserControl takes no focus by itself: the item is made focusable and focused
                 // on a press, so that its GotFocus marks it as the selected script.
                 UserControl_ScriptItem _UC = new UserControl_ScriptItem();
-                _UC.Tag = DataCenter.List_Stript.Count;
+                _UC.Tag = DataCenter.List_Script.Count;
                 _UC.DataContext = _Script;
                 _UC.Focusable = true;
                 _UC.PreviewMouseLeftButtonDown += (sender, e) => (sender as UIElement).Focus();
 
-                DataCenter.List_Stript.Add(_Script);
+                DataCenter.List_Script.Add(_Script);
                 StackPanel_Script.Children.Add(_UC);
             }
         }
@@ -68,7 +68,7 @@ namespace DalteVel
         private void Button_Delete_Click(object sender, RoutedEventArgs e)
         {
             DataCenter.ClickDelete = false;
-            File.Delete(DataCenter.ScriptDirectory + DataCenter.List_Stript[Convert.ToInt32(DataCenter.FocusIndex)].FileName + ".Q");
+            File.Delete(DataCenter.ScriptDirectory + DataCenter.List_Script[Convert.ToInt32(DataCenter.FocusIndex)].FileName + ".Q");
             DataCenter.FocusItem = string.Empty;
             DataCenter.FocusIndex = string.Empty;
             Button_Edit.IsEnabled = false;

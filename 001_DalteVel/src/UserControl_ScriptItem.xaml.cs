@@ -63,11 +63,11 @@ namespace DalteVel
             string FileName = DataCenter.ScriptDirectory;
 
             // The index is this item's Tag, whether or not the item holds focus.
-            FileName += DataCenter.List_Stript[Convert.ToInt32(this.Tag)].FileName + ".Q";
+            FileName += DataCenter.List_Script[Convert.ToInt32(this.Tag)].FileName + ".Q";
             INIFile INI = new INIFile(FileName);
             // Writes "1" or "0" from the list entry's IsSelected, not from CheckBox_Valid's own
             // state.
-            INI.Write("General", "Enable", DataCenter.List_Stript[Convert.ToInt32(this.Tag)].IsSelected == true ? "1" : "0");
+            INI.Write("General", "Enable", DataCenter.List_Script[Convert.ToInt32(this.Tag)].IsSelected == true ? "1" : "0");
 
         }
 

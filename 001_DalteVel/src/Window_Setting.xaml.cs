@@ -82,7 +82,7 @@ namespace DalteVel
                 // An empty box leaves the previous start keys in memory.
                 if (TextBox_StartHotkey.Text.Length > 0)
                 {
-                    DataCenter.Recoeder_StartKey = TextBox_StartHotkey.Text;
+                    DataCenter.Recorder_StartKey = TextBox_StartHotkey.Text;
 
                     // "Ctrl + Alt + F5" splits into Ctrl, Alt and F5, and Press gets one false
                     // flag per key.
@@ -98,7 +98,7 @@ namespace DalteVel
 
                 if (TextBox_StopHotkey.Text.Length > 0)
                 {
-                    DataCenter.Recoeder_StopKey = TextBox_StopHotkey.Text;
+                    DataCenter.Recorder_StopKey = TextBox_StopHotkey.Text;
 
                     _HotKeys = TextBox_StopHotkey.Text.Split(Separators, StringSplitOptions.RemoveEmptyEntries);
                     DataCenter.RecStopKeys.HotKey = new string[_HotKeys.Length];
@@ -110,10 +110,10 @@ namespace DalteVel
                     }
                 }
 
-                INIFile INI = new INIFile(DataCenter.OptionDirectory);
+                INIFile INI = new INIFile(DataCenter.OptionFile);
                 // An empty box keeps the saved keys as it keeps those in memory.
-                INI.Write("Record", "StartKey", DataCenter.Recoeder_StartKey);
-                INI.Write("Record", "StopKey", DataCenter.Recoeder_StopKey);
+                INI.Write("Record", "StartKey", DataCenter.Recorder_StartKey);
+                INI.Write("Record", "StopKey", DataCenter.Recorder_StopKey);
 
                 DataCenter.Status = DataCenter.StatusFlag.Iddle;
                 this.Hide();
@@ -162,7 +162,7 @@ namespace DalteVel
             {
                 (sender as TextBox).Text = string.Empty;
             }
-            else if (!((int)Tmp >= 160 && (int)Tmp <= 183) &&
+            else if (!(Tmp >= Keys.LShiftKey && Tmp <= Keys.LaunchApplication2) &&
                 !(Tmp.ToString().Equals("Escape") || Tmp.ToString().Equals("Apps") ||
                 Tmp.ToString().Equals("LWin") || Tmp.ToString().Equals("RWin") ||
                 Tmp.ToString().Equals("Tab") || Tmp.ToString().Equals("PrintScreen") ||
