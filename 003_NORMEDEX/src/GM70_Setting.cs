@@ -19,9 +19,9 @@ namespace NORMEDEX
         {
             // The mouse has eleven LEDs (see C_MAX_RGB_LEDS); indices 0 to 9 start on a hue wheel
             // and index 10 starts red.
-            this.Leds = new RGB[11];
+            this.Leds = new RGB[GM70.C_MAX_RGB_LEDS];
             this.LedAll = new RGB(0xff, 0, 0);
-            this.ProfileData = new byte[0xbf];
+            this.ProfileData = new byte[ProfileData_Size];
             this.ProfileName = new char[0x40];
             this.Leds[0] = new RGB(0xff, 0, 0);
             this.Leds[1] = new RGB(0xff, 0x80, 0);
@@ -51,27 +51,27 @@ namespace NORMEDEX
         /// </summary>
         public void readBIN(int profileNum)
         {
-            string text;
+            string sFileName;
             switch (profileNum)
             {
                 case 0:
-                    text = "Profile0";
+                    sFileName = "Profile0";
                     break;
 
                 case 1:
-                    text = "Profile1";
+                    sFileName = "Profile1";
                     break;
 
                 case 2:
-                    text = "Profile2";
+                    sFileName = "Profile2";
                     break;
 
                 case 3:
-                    text = "Profile3";
+                    sFileName = "Profile3";
                     break;
 
                 case 4:
-                    text = "Profile4";
+                    sFileName = "Profile4";
                     break;
 
                 default:
@@ -79,14 +79,14 @@ namespace NORMEDEX
             }
             string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             path += @"\MSI\PELRAVELGamingCenter\";
-            string str3 = path + text + ".gmpfl";
+            string sFilePath = path + sFileName + ".gmpfl";
             try
             {
                 // Read can return fewer than 0xbf bytes when the file is shorter, and the rest of
                 // the buffer keeps its earlier contents.
-                using (Stream stream = File.Open(str3, FileMode.Open))
+                using (Stream stream = File.Open(sFilePath, FileMode.Open))
                 {
-                    stream.Read(this.ProfileData, 0, 0xbf);
+                    stream.Read(this.ProfileData, 0, ProfileData_Size);
                 }
             }
             catch (Exception)
@@ -96,10 +96,10 @@ namespace NORMEDEX
                 // file. The folder is not created here, so if it is missing the Create also
                 // throws, and that exception escapes.
                 GM70.resetProfileToDefault(profileNum);
-                GM70.readProfile(profileNum, this.ProfileData, 0xbf, null);
-                using (Stream stream2 = File.Open(str3, FileMode.Create))
+                GM70.readProfile(profileNum, this.ProfileData, ProfileData_Size, null);
+                using (Stream stream = File.Open(sFilePath, FileMode.Create))
                 {
-                    stream2.Write(this.ProfileData, 0, 0xbf);
+                    stream.Write(this.ProfileData, 0, ProfileData_Size);
                 }
             }
         }
@@ -109,33 +109,33 @@ namespace NORMEDEX
         /// </summary>
         public void readDevice(int profileNum)
         {
-            string text;
+            string sFileName;
             switch (profileNum)
             {
                 case 0:
-                    text = "Profile0";
+                    sFileName = "Profile0";
                     break;
 
                 case 1:
-                    text = "Profile1";
+                    sFileName = "Profile1";
                     break;
 
                 case 2:
-                    text = "Profile2";
+                    sFileName = "Profile2";
                     break;
 
                 case 3:
-                    text = "Profile3";
+                    sFileName = "Profile3";
                     break;
 
                 case 4:
-                    text = "Profile4";
+                    sFileName = "Profile4";
                     break;
 
                 default:
                     return;
             }
-            GM70.readProfile(profileNum, this.ProfileData, 0xbf, null);
+            GM70.readProfile(profileNum, this.ProfileData, ProfileData_Size, null);
         }
 
         public void writeBIN(int profileNum)
@@ -143,11 +143,11 @@ namespace NORMEDEX
             string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             path += @"\MSI\PELRAVELGamingCenter\";
             // The file is named after profileNum, "ProfileN", where readBIN looks for it.
-            string str2 = "Profile" + profileNum;
-            string str3 = path + str2 + ".gmpfl";
-            using (Stream stream = File.Open(str3, FileMode.Create))
+            string sFileName = "Profile" + profileNum;
+            string sFilePath = path + sFileName + ".gmpfl";
+            using (Stream stream = File.Open(sFilePath, FileMode.Create))
             {
-                stream.Write(this.ProfileData, 0, 0xbf);
+                stream.Write(this.ProfileData, 0, ProfileData_Size);
             }
         }
 
