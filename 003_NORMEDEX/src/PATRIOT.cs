@@ -37,7 +37,7 @@ namespace NORMEDEX
         [DllImport("MsIo32.dll")]
         public static extern void ShutdownSMB();
         [DllImport("MsIo32.dll")]
-        public static extern void SetPattern(int style, int intelval);
+        public static extern void SetPattern(int style, int interval);
         [DllImport("MsIo32.dll")]
         public static extern void SetRGB(int channel, byte valueR, byte valueG, byte valueB);
         [DllImport("MsIo32.dll")]
@@ -49,7 +49,7 @@ namespace NORMEDEX
         /// </summary>
         public static void Initial()
         {
-            bool bRet = InitializeSMB(IntPtr.Zero);
+            InitializeSMB(IntPtr.Zero);
 
             // This thread is created but never started; the animated styles build a new thread
             // each time.

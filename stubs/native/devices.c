@@ -239,7 +239,7 @@ int ReleaseGSkillDramControl(void *handle)
 
 BOOL InitializeSMB(void *handle) { Log(__func__, "p", handle); return 1; }
 void ShutdownSMB(void) { Log(__func__, ""); }
-void SetPattern(int style, int intelval) { Log(__func__, "ii", style, intelval); }
+void SetPattern(int style, int interval) { Log(__func__, "ii", style, interval); }
 void SetRGB(int channel, BYTE valueR, BYTE valueG, BYTE valueB) { Log(__func__, "iiii", channel, valueR, valueG, valueB); }
 BOOL RGBI2CMode(BYTE para1, BYTE para2, BYTE para3, BYTE para4) { Log(__func__, "iiii", para1, para2, para3, para4); return 1; }
 
