@@ -187,29 +187,29 @@ namespace NORMEDEX
                 foreach (ManagementObject manage in query.Get())
                 {
                     if (manage["Name"] == null || manage["PNPDeviceID"] == null) continue;
-                    WMI_VGA aa = new WMI_VGA();
-                    aa.Name = manage["Name"].ToString();
-                    aa.PNPDeviceID = manage["PNPDeviceID"].ToString();
+                    WMI_VGA Temp_VGA = new WMI_VGA();
+                    Temp_VGA.Name = manage["Name"].ToString();
+                    Temp_VGA.PNPDeviceID = manage["PNPDeviceID"].ToString();
 
                     // Each ID is read by a fixed offset after its marker. For
                     // "PCI\VEN_AAAA&DEV_BBBB&SUBSYS_CCCCDDDD&REV_00\..." this gives VID "AAAA" and
                     // DID "BBBB".
-                    Temp_VID = aa.PNPDeviceID.Substring(aa.PNPDeviceID.IndexOf("VEN_") + 4, 4);
-                    Temp_DID = aa.PNPDeviceID.Substring(aa.PNPDeviceID.IndexOf("DEV_") + 4, 4);
+                    Temp_VID = Temp_VGA.PNPDeviceID.Substring(Temp_VGA.PNPDeviceID.IndexOf("VEN_") + 4, 4);
+                    Temp_DID = Temp_VGA.PNPDeviceID.Substring(Temp_VGA.PNPDeviceID.IndexOf("DEV_") + 4, 4);
                     // The eight characters after "SUBSYS_" are split in half. With "CCCCDDDD",
                     // SSID gets the first four ("CCCC") and SVID gets the last four ("DDDD").
                     // Swapping the two would break matching against the support lists, which use
                     // the order VID|DID|SSID|SVID.
-                    Temp_SSID = aa.PNPDeviceID.Substring(aa.PNPDeviceID.IndexOf("SUBSYS_") + 7, 8).Substring(0, 4);
-                    Temp_SVID = aa.PNPDeviceID.Substring(aa.PNPDeviceID.IndexOf("SUBSYS_") + 7, 8).Substring(4, 4);
+                    Temp_SSID = Temp_VGA.PNPDeviceID.Substring(Temp_VGA.PNPDeviceID.IndexOf("SUBSYS_") + 7, 8).Substring(0, 4);
+                    Temp_SVID = Temp_VGA.PNPDeviceID.Substring(Temp_VGA.PNPDeviceID.IndexOf("SUBSYS_") + 7, 8).Substring(4, 4);
 
-                    aa.VID = Temp_VID;
-                    aa.DID = Temp_DID;
-                    aa.SSID = Temp_SSID;
-                    aa.SVID = Temp_SVID;
+                    Temp_VGA.VID = Temp_VID;
+                    Temp_VGA.DID = Temp_DID;
+                    Temp_VGA.SSID = Temp_SSID;
+                    Temp_VGA.SVID = Temp_SVID;
 
-                    if (aa.Name.ToUpper().IndexOf("ATI") > -1 || aa.Name.ToUpper().IndexOf("AMD") > -1 || aa.Name.ToUpper().IndexOf("RADEON") > -1 || aa.Name.ToUpper().IndexOf("NVIDIA") > -1)
-                        List_WMI_VGA.Add(aa);
+                    if (Temp_VGA.Name.ToUpper().IndexOf("ATI") > -1 || Temp_VGA.Name.ToUpper().IndexOf("AMD") > -1 || Temp_VGA.Name.ToUpper().IndexOf("RADEON") > -1 || Temp_VGA.Name.ToUpper().IndexOf("NVIDIA") > -1)
+                        List_WMI_VGA.Add(Temp_VGA);
                 }
             }
             catch { }
@@ -244,7 +244,7 @@ namespace NORMEDEX
                         if (List_Support[j].IndexOf(List_WMI_VGA[i].VID + "|" + List_WMI_VGA[i].DID + "|" + List_WMI_VGA[i].SSID + "|" + List_WMI_VGA[i].SVID) == 0)
                         {
                             string[] Temp_String = List_Support[j].Split('|');
-                            string Temp_Temp = "";
+                            string Temp_Summary = "";
                             // List_Support layout: fields 0-3 are the key, 4 is the name, 5-7 are
                             // the OC, Gaming and Silent clocks, 8 is the type, 9 is the fan point
                             // count, and fan pairs start at 10. Lines with 10 fields or fewer are
@@ -286,10 +286,10 @@ namespace NORMEDEX
                                 if (Temp_Adapter.Clock_OC == 0) Default_OCMode = true;
 
 
-                                Temp_Temp = String.Format("({0} {1} {2})", Temp_String[5], Temp_String[6], Temp_String[7]);
+                                Temp_Summary = String.Format("({0} {1} {2})", Temp_String[5], Temp_String[6], Temp_String[7]);
                                 temp_Fan_Count = int.Parse(Temp_String[9]);
 
-                                bool Temp_temp_Fan_Count = true;
+                                bool Temp_Fan_Fields_Complete = true;
                                 if (temp_Fan_Count > 0)
                                 {
                                     // Each fan point takes two fields: a temperature, then an RPM
@@ -308,7 +308,7 @@ namespace NORMEDEX
                                         }
                                         Temp_Adapter.VGA_FanSetting = Temp_Array;
                                     }
-                                    else Temp_temp_Fan_Count = false;
+                                    else Temp_Fan_Fields_Complete = false;
                                 }
 
                                 // The optional trailing fields are read only when the line is long
@@ -351,16 +351,16 @@ namespace NORMEDEX
                                 List_VGA_AdapterSettings.Add(Temp_Adapter);
                                 // When the fan count is 0, VGA_FanSetting is never assigned here,
                                 // so this loop depends on that property already holding an array.
-                                if (Temp_temp_Fan_Count)
+                                if (Temp_Fan_Fields_Complete)
                                 {
                                     for (int k = 0; k < Temp_Adapter.VGA_FanSetting.Length; k++)
                                     {
                                         if (k == 0)
-                                            Temp_Temp += " (" + Temp_Adapter.VGA_FanSetting[k].Temperature + "℃ : " + Temp_Adapter.VGA_FanSetting[k].RPM_Percent + "%, ";
+                                            Temp_Summary += " (" + Temp_Adapter.VGA_FanSetting[k].Temperature + "℃ : " + Temp_Adapter.VGA_FanSetting[k].RPM_Percent + "%, ";
                                         else if (k == Temp_Adapter.VGA_FanSetting.Length - 1)
-                                            Temp_Temp += Temp_Adapter.VGA_FanSetting[k].Temperature + "℃ : " + Temp_Adapter.VGA_FanSetting[k].RPM_Percent + "%";
+                                            Temp_Summary += Temp_Adapter.VGA_FanSetting[k].Temperature + "℃ : " + Temp_Adapter.VGA_FanSetting[k].RPM_Percent + "%";
                                         else
-                                            Temp_Temp += Temp_Adapter.VGA_FanSetting[k].Temperature + "℃ : " + Temp_Adapter.VGA_FanSetting[k].RPM_Percent + "%, ";
+                                            Temp_Summary += Temp_Adapter.VGA_FanSetting[k].Temperature + "℃ : " + Temp_Adapter.VGA_FanSetting[k].RPM_Percent + "%, ";
                                     }
                                 }
                             }
@@ -375,7 +375,7 @@ namespace NORMEDEX
                         if (List_GraphicsNumber[k].IndexOf(List_WMI_VGA[i].VID + "|" + List_WMI_VGA[i].DID + "|" + List_WMI_VGA[i].SSID + "|" + List_WMI_VGA[i].SVID) == 0)
                         {
                             string[] Temp_String = List_GraphicsNumber[k].Split('|');
-                            string Temp_Temp = "";
+                            string Temp_Summary = "";
                             // At least 12 fields are required, one more than for List_Support,
                             // because of the extra BIOS field.
                             if (Temp_String.Length > 11)
@@ -414,10 +414,10 @@ namespace NORMEDEX
                                 if (Temp_Adapter.Clock_Gaming == 0) Default_GamingMode = true;
                                 if (Temp_Adapter.Clock_OC == 0) Default_OCMode = true;
 
-                                Temp_Temp = String.Format("({0} {1} {2})", Temp_String[6], Temp_String[7], Temp_String[8]);
+                                Temp_Summary = String.Format("({0} {1} {2})", Temp_String[6], Temp_String[7], Temp_String[8]);
                                 temp_Fan_Count = int.Parse(Temp_String[10]);
 
-                                bool Temp_temp_Fan_Count = true;
+                                bool Temp_Fan_Fields_Complete = true;
                                 if (temp_Fan_Count > 0)
                                 {
                                     // The fan point check uses base 11 here. For example, a count
@@ -433,7 +433,7 @@ namespace NORMEDEX
                                         }
                                         Temp_Adapter.VGA_FanSetting = Temp_Array;
                                     }
-                                    else Temp_temp_Fan_Count = false;
+                                    else Temp_Fan_Fields_Complete = false;
                                 }
                                 if (Temp_String.Length > 18)
                                 {
@@ -463,16 +463,16 @@ namespace NORMEDEX
                                     Temp_Adapter.iPower_Limit = float.Parse(Temp_String[24], App.CultureInfoUS);
                                 }
                                 List_VGA_AdapterSettings.Add(Temp_Adapter);
-                                if (Temp_temp_Fan_Count)
+                                if (Temp_Fan_Fields_Complete)
                                 {
                                     for (int l = 0; l < Temp_Adapter.VGA_FanSetting.Length; l++)
                                     {
                                         if (l == 0)
-                                            Temp_Temp += " (" + Temp_Adapter.VGA_FanSetting[l].Temperature + "℃ : " + Temp_Adapter.VGA_FanSetting[l].RPM_Percent + "%, ";
+                                            Temp_Summary += " (" + Temp_Adapter.VGA_FanSetting[l].Temperature + "℃ : " + Temp_Adapter.VGA_FanSetting[l].RPM_Percent + "%, ";
                                         else if (l == Temp_Adapter.VGA_FanSetting.Length - 1)
-                                            Temp_Temp += Temp_Adapter.VGA_FanSetting[l].Temperature + "℃ : " + Temp_Adapter.VGA_FanSetting[l].RPM_Percent + "%";
+                                            Temp_Summary += Temp_Adapter.VGA_FanSetting[l].Temperature + "℃ : " + Temp_Adapter.VGA_FanSetting[l].RPM_Percent + "%";
                                         else
-                                            Temp_Temp += Temp_Adapter.VGA_FanSetting[l].Temperature + "℃ : " + Temp_Adapter.VGA_FanSetting[l].RPM_Percent + "%, ";
+                                            Temp_Summary += Temp_Adapter.VGA_FanSetting[l].Temperature + "℃ : " + Temp_Adapter.VGA_FanSetting[l].RPM_Percent + "%, ";
                                     }
                                 }
                             }
