@@ -455,12 +455,12 @@ namespace NORMEDEX
                                     // Argument slots for the random style's presets. They are
                                     // cleared before each draw, so a preset only carries the
                                     // values it sets itself.
-                                    int bStaionStatus_MapIndex = 0;
-                                    int breserved1 = 0;
-                                    int breserved2 = 0;
-                                    int breserved3 = 0;
-                                    int iOtherValue1 = 0;
-                                    int iOtherValue2 = 0;
+                                    int iCmd = 0;
+                                    int iOnTime = 0;
+                                    int iOffTime = 0;
+                                    int iChgTime = 0;
+                                    int iDarkTime = 0;
+                                    int iDuty = 0;
 
                                     // NV_Style is one field shared by every zone. It is set on
                                     // every effect application, before any NVIDIA timer thread is
@@ -1786,15 +1786,15 @@ namespace NORMEDEX
                                                                 NV_Style = EnumStyle.DFCLounge;
                                                                 // Enum.Parse of a member's own name returns that
                                                                 // member, so this yields just its numeric value.
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.DFC_Lounge_DC_1).ToString()));
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.DFC_Lounge_DC_1;
                                                                 break;
                                                             case 2:
                                                                 NV_Style = EnumStyle.Breath;
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breath_Slow_1).ToString()));
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.Breath_Slow_1;
                                                                 break;
                                                             case 3:
                                                                 NV_Style = EnumStyle.Breath_Slow;
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breath_Slow3times_1).ToString()));
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.Breath_Slow3times_1;
                                                                 break;
                                                         }
                                                         if (CLEDParser.List_PartItem[NV_Chipset_Index].ItemType.IndexOf("V") >= 0)
@@ -1839,48 +1839,48 @@ namespace NORMEDEX
                                                         {
                                                             case 1:
                                                                 Class_ADL.ADL_SetIlluminationParm((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], 27, 1, 0, 0, 0, 6, 0, 0, true);
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.DFC_Lounge_DC_1).ToString()));
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.DFC_Lounge_DC_1;
                                                                 break;
                                                             case 2:
                                                                 Class_ADL.ADL_SetIlluminationParm((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], 28, 1, 0, 21, 21, 0, 0, 0, true);
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breath_Slow_1).ToString()));
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.Breath_Slow_1;
                                                                 break;
                                                             case 3:
                                                                 Class_ADL.ADL_SetIlluminationParm((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], 30, 1, 0, 21, 21, 0, 160, 0, true);
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breath_Slow3times_1).ToString()));
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.Breath_Slow3times_1;
                                                                 break;
                                                         }
                                                         break;
                                                     case EnumChipest.NVMusic:
                                                         // Cleared before each draw so that a preset only
                                                         // carries the values it sets.
-                                                        bStaionStatus_MapIndex = 0;
-                                                        breserved1 = 0;
-                                                        breserved2 = 0;
-                                                        breserved3 = 0;
-                                                        iOtherValue1 = 0;
-                                                        iOtherValue2 = 0;
+                                                        iCmd = 0;
+                                                        iOnTime = 0;
+                                                        iOffTime = 0;
+                                                        iChgTime = 0;
+                                                        iDarkTime = 0;
+                                                        iDuty = 0;
                                                         // The NVMusic presets copy the fixed styles: 27 with
                                                         // 7, 28 with 5 and 137, and 30 with 5, 5 and 100.
                                                         switch (randomSlow3timesNum)
                                                         {
                                                             case 1:
-                                                                bStaionStatus_MapIndex = 27;
-                                                                breserved3 = 7;
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.DFC_Lounge_DC_1).ToString()));
+                                                                iCmd = 27;
+                                                                iChgTime = 7;
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.DFC_Lounge_DC_1;
                                                                 break;
                                                             case 2:
-                                                                bStaionStatus_MapIndex = 28;
-                                                                breserved1 = 5;
-                                                                breserved2 = 137;
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breath_Slow_1).ToString()));
+                                                                iCmd = 28;
+                                                                iOnTime = 5;
+                                                                iOffTime = 137;
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.Breath_Slow_1;
                                                                 break;
                                                             case 3:
-                                                                bStaionStatus_MapIndex = 30;
-                                                                breserved1 = 5;
-                                                                breserved2 = 5;
-                                                                iOtherValue1 = 100;
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breath_Slow3times_1).ToString()));
+                                                                iCmd = 30;
+                                                                iOnTime = 5;
+                                                                iOffTime = 5;
+                                                                iDarkTime = 100;
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.Breath_Slow3times_1;
                                                                 break;
                                                         }
                                                         RGB_Type = 0;
@@ -1924,8 +1924,8 @@ namespace NORMEDEX
                                                         // in the fixed styles.
                                                         if (CLEDParser.List_PartItem[NV_Chipset_Index].ColorRGBStatus)
                                                         {
-                                                            Class_NDA.NDA_SetIlluminationParmColor_RGB((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], bStaionStatus_MapIndex,
-                                                                                                    RGB_Type, 0, breserved1, breserved2, breserved3, iOtherValue1, iOtherValue2, (colorListR[Array_DeviceColorCounts[NV_Chipset_Index]] / 8) + 1,
+                                                            Class_NDA.NDA_SetIlluminationParmColor_RGB((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], iCmd,
+                                                                                                    RGB_Type, 0, iOnTime, iOffTime, iChgTime, iDarkTime, iDuty, (colorListR[Array_DeviceColorCounts[NV_Chipset_Index]] / 8) + 1,
                                                                                                     (colorListG[Array_DeviceColorCounts[NV_Chipset_Index]] / 8) + 1,
                                                                                                     (colorListB[Array_DeviceColorCounts[NV_Chipset_Index]] / 8) + 1, true);
                                                             Array_DeviceColorCounts[NV_Chipset_Index]++;
@@ -1933,43 +1933,43 @@ namespace NORMEDEX
                                                                 Array_DeviceColorCounts[NV_Chipset_Index] = 0;
                                                         }
                                                         else
-                                                            Class_NDA.NDA_SetIlluminationParmColor_RGB((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], bStaionStatus_MapIndex,
-                                                                                                    RGB_Type, 0, breserved1, breserved2, breserved3, iOtherValue1, iOtherValue2,
+                                                            Class_NDA.NDA_SetIlluminationParmColor_RGB((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], iCmd,
+                                                                                                    RGB_Type, 0, iOnTime, iOffTime, iChgTime, iDarkTime, iDuty,
                                                                                                     (CLEDParser.List_PartItem[NV_Chipset_Index].CurrentR / 8) + 1,
                                                                                                     (CLEDParser.List_PartItem[NV_Chipset_Index].CurrentG / 8) + 1,
                                                                                                     (CLEDParser.List_PartItem[NV_Chipset_Index].CurrentB / 8) + 1, true);
                                                         break;
                                                     case EnumChipest.ITE8518:
                                                         Thread.CurrentThread.Join(5);
-                                                        bStaionStatus_MapIndex = 0;
-                                                        breserved1 = 0;
-                                                        breserved2 = 0;
-                                                        breserved3 = 0;
-                                                        iOtherValue1 = 0;
-                                                        iOtherValue2 = 0;
+                                                        iCmd = 0;
+                                                        iOnTime = 0;
+                                                        iOffTime = 0;
+                                                        iChgTime = 0;
+                                                        iDarkTime = 0;
+                                                        iDuty = 0;
                                                         // The ITE8518 presets copy the fixed ITE8518 calls:
                                                         // 27 with 4, 28 with 42, 42 and 100, and 30 with 5,
                                                         // 5 and 100.
                                                         switch (randomSlow3timesNum)
                                                         {
                                                             case 1:
-                                                                bStaionStatus_MapIndex = 27;
-                                                                breserved3 = 4;
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.DFC_Lounge_DC_1).ToString()));
+                                                                iCmd = 27;
+                                                                iChgTime = 4;
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.DFC_Lounge_DC_1;
                                                                 break;
                                                             case 2:
-                                                                bStaionStatus_MapIndex = 28;
-                                                                breserved1 = 42;
-                                                                breserved2 = 42;
-                                                                breserved3 = 100;
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breath_Slow_1).ToString()));
+                                                                iCmd = 28;
+                                                                iOnTime = 42;
+                                                                iOffTime = 42;
+                                                                iChgTime = 100;
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.Breath_Slow_1;
                                                                 break;
                                                             case 3:
-                                                                bStaionStatus_MapIndex = 30;
-                                                                breserved1 = 5;
-                                                                breserved2 = 5;
-                                                                iOtherValue1 = 100;
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breath_Slow3times_1).ToString()));
+                                                                iCmd = 30;
+                                                                iOnTime = 5;
+                                                                iOffTime = 5;
+                                                                iDarkTime = 100;
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.Breath_Slow3times_1;
                                                                 break;
                                                         }
                                                         // Index 7 cycles colorList, as in the fixed styles.
@@ -1977,7 +1977,7 @@ namespace NORMEDEX
                                                         {
                                                             Class_NDA.NDA_SetIlluminationParmColor((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], 24, colorList[Array_DeviceColorCounts[NV_Chipset_Index]], 0, 0, 0, 4, 0, 0, false);
                                                             Thread.CurrentThread.Join(20);
-                                                            Class_NDA.NDA_SetIlluminationParmColor((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], bStaionStatus_MapIndex, colorList[Array_DeviceColorCounts[NV_Chipset_Index]], 0, breserved1, breserved2, breserved3, iOtherValue1, iOtherValue2, true);
+                                                            Class_NDA.NDA_SetIlluminationParmColor((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], iCmd, colorList[Array_DeviceColorCounts[NV_Chipset_Index]], 0, iOnTime, iOffTime, iChgTime, iDarkTime, iDuty, true);
 
                                                             Array_DeviceColorCounts[NV_Chipset_Index]++;
                                                             if (Array_DeviceColorCounts[NV_Chipset_Index] > 6)
@@ -1987,7 +1987,7 @@ namespace NORMEDEX
                                                         {
                                                             Class_NDA.NDA_SetIlluminationParmColor((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], 24, colorList[CLEDParser.List_PartItem[NV_Chipset_Index].GridViewSelectIndex], 0, 0, 0, 4, 0, 0, false);
                                                             Thread.CurrentThread.Join(20);
-                                                            Class_NDA.NDA_SetIlluminationParmColor((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], bStaionStatus_MapIndex, colorList[CLEDParser.List_PartItem[NV_Chipset_Index].GridViewSelectIndex], 0, breserved1, breserved2, breserved3, iOtherValue1, iOtherValue2, true);
+                                                            Class_NDA.NDA_SetIlluminationParmColor((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], iCmd, colorList[CLEDParser.List_PartItem[NV_Chipset_Index].GridViewSelectIndex], 0, iOnTime, iOffTime, iChgTime, iDarkTime, iDuty, true);
                                                         }
                                                         break;
                                                     case EnumChipest.I2C_MSIST01G:
@@ -1999,15 +1999,15 @@ namespace NORMEDEX
                                                         {
                                                             case 1:
                                                                 iI2CMode = 0x04;
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.DFC_Lounge_DC_1).ToString()));
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.DFC_Lounge_DC_1;
                                                                 break;
                                                             case 2:
                                                                 iI2CMode = 0x02;
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breath_Slow_1).ToString()));
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.Breath_Slow_1;
                                                                 break;
                                                             case 3:
                                                                 iI2CMode = 0x03;
-                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breath_Slow3times_1).ToString()));
+                                                                Array_DeviceEffectCounts[NV_Chipset_Index] = (int)EnumStyleCycle.Breath_Slow3times_1;
                                                                 break;
                                                         }
                                                         Class_NDA.NDA_SetI2C((int)CLEDParser.List_PartItem[NV_Chipset_Index].ExtendParameter1[1], 0xd0, 0x36, 100);

@@ -50,7 +50,7 @@ namespace NORMEDEX
                             // comparison is case-sensitive. The other items are skipped before the
                             // countdown at the end of the loop body, so this loop neither uses nor
                             // decrements their counts.
-                            if (CLEDParser.List_PartItem[ii].ItemType.IndexOf(("M")) < 0) { continue; }
+                            if (CLEDParser.List_PartItem[ii].ItemType.IndexOf("M") < 0) { continue; }
 
                             bTempEffect = false;
 
@@ -1741,7 +1741,7 @@ namespace NORMEDEX
                                                             // returns that same member, so the count is simply
                                                             // its numeric value. The same holds for Flashing and
                                                             // DualBluk below.
-                                                            Array_DeviceEffectCounts[ii] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breathing).ToString()));
+                                                            Array_DeviceEffectCounts[ii] = (int)EnumStyleCycle.Breathing;
                                                             break;
 
                                                         case 2:
@@ -1758,7 +1758,7 @@ namespace NORMEDEX
                                                                 mb_control.SetMysticFlashingMode();
                                                             }
 
-                                                            Array_DeviceEffectCounts[ii] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Flashing).ToString()));
+                                                            Array_DeviceEffectCounts[ii] = (int)EnumStyleCycle.Flashing;
                                                             break;
 
                                                         case 3:
@@ -1775,7 +1775,7 @@ namespace NORMEDEX
                                                                 mb_control.SetMysticDualBlinkingMode();
                                                             }
 
-                                                            Array_DeviceEffectCounts[ii] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.DualBluk).ToString()));
+                                                            Array_DeviceEffectCounts[ii] = (int)EnumStyleCycle.DualBluk;
                                                             break;
                                                     }
 
@@ -1864,7 +1864,7 @@ namespace NORMEDEX
                                                             Thread.CurrentThread.Join(10);
                                                             mb_control.SetMysticBreathingModeV2(_AddrsEff[1][0], _AddrsEff[1][1], _AddrsEff[1][2], 2, 13);
 
-                                                            Array_DeviceEffectCounts[ii] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breathing).ToString()));
+                                                            Array_DeviceEffectCounts[ii] = (int)EnumStyleCycle.Breathing;
                                                             break;
 
                                                         case 2:
@@ -1875,7 +1875,7 @@ namespace NORMEDEX
                                                             Thread.CurrentThread.Join(10);
                                                             mb_control.SetMysticFlashingModeV2(_AddrsEff[1][0], _AddrsEff[1][1], _AddrsEff[1][2], 2, 50, 100);
 
-                                                            Array_DeviceEffectCounts[ii] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Flashing).ToString()));
+                                                            Array_DeviceEffectCounts[ii] = (int)EnumStyleCycle.Flashing;
                                                             break;
 
                                                         case 3:
@@ -1886,7 +1886,7 @@ namespace NORMEDEX
                                                             Thread.CurrentThread.Join(10);
                                                             mb_control.SetMysticDualBlinkingModeV2(_AddrsEff[1][0], _AddrsEff[1][1], _AddrsEff[1][2], 2, 50, 25, 100);
 
-                                                            Array_DeviceEffectCounts[ii] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.DualBluk).ToString()));
+                                                            Array_DeviceEffectCounts[ii] = (int)EnumStyleCycle.DualBluk;
                                                             break;
                                                     }
 
@@ -1898,17 +1898,17 @@ namespace NORMEDEX
                                                     {
                                                         case 1:
                                                             mb_control.SetBreathingMode();
-                                                            Array_DeviceEffectCounts[ii] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breathing).ToString()));
+                                                            Array_DeviceEffectCounts[ii] = (int)EnumStyleCycle.Breathing;
                                                             break;
 
                                                         case 2:
                                                             mb_control.SetFlashingMode();
-                                                            Array_DeviceEffectCounts[ii] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Flashing).ToString()));
+                                                            Array_DeviceEffectCounts[ii] = (int)EnumStyleCycle.Flashing;
                                                             break;
 
                                                         case 3:
                                                             mb_control.SetDualBlinkingMode();
-                                                            Array_DeviceEffectCounts[ii] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.DualBluk).ToString()));
+                                                            Array_DeviceEffectCounts[ii] = (int)EnumStyleCycle.DualBluk;
                                                             break;
                                                     }
 
@@ -1920,17 +1920,17 @@ namespace NORMEDEX
                                                     {
                                                         case 1:
                                                             mb_control.SetBreathingMode();
-                                                            Array_DeviceEffectCounts[ii] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Breathing).ToString()));
+                                                            Array_DeviceEffectCounts[ii] = (int)EnumStyleCycle.Breathing;
                                                             break;
 
                                                         case 2:
                                                             mb_control.SetFlashingMode();
-                                                            Array_DeviceEffectCounts[ii] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.Flashing).ToString()));
+                                                            Array_DeviceEffectCounts[ii] = (int)EnumStyleCycle.Flashing;
                                                             break;
 
                                                         case 3:
                                                             mb_control.SetDualBlinkingMode();
-                                                            Array_DeviceEffectCounts[ii] = Convert.ToInt16(Enum.Parse(typeof(EnumStyleCycle), (EnumStyleCycle.DualBluk).ToString()));
+                                                            Array_DeviceEffectCounts[ii] = (int)EnumStyleCycle.DualBluk;
                                                             break;
                                                     }
 
