@@ -1,4 +1,4 @@
-// Stand-in for the local ActiveX service that 002_SyvaNoOverClockActiveX's clients query, not the
+// Stand-in for the local ActiveX service that SyvaNoOverClockActiveX's clients query, not the
 // real service: listens on http://localhost:<port>/, writes the port as PortNumber under
 // HKEY_LOCAL_MACHINE\SOFTWARE\PELRAVEL\ActiveX_Service and answers the clients' POST queries.
 // "?get key" and "?set key value" use state kept per path and reply "key=value" lines;

@@ -5,8 +5,8 @@
  * arguments as the caller passed them (buffers as hex, bools as True/False, as
  * stubs/Devices/DeviceLog.cs writes them). What a set or write call stores is what the matching
  * get or read call hands back; values only the hardware knows come from the key=value file named by
- * NORMEDEX_DEVICE_STATE. Built by 003_NORMEDEX/NORMEDEX.csproj into libnormedexdevices.so, which
- * 003_NORMEDEX/App.config maps each DLL name to.
+ * NORMEDEX_DEVICE_STATE. Built by NORMEDEX/NORMEDEX.csproj into libnormedexdevices.so, which
+ * NORMEDEX/App.config maps each DLL name to.
  */
 #include <fcntl.h>
 #include <inttypes.h>
