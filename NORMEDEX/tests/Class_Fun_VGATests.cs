@@ -204,7 +204,7 @@ namespace NORMEDEX.Tests
             {
                 bool bInit;
                 Class_Fun_VGA Fun_VGA = Bench.Start(out bInit, new[] { VGA_Bench.Support_Line(sKey) }, VGA_Bench.Number_Line(sKey, VGA_Bench.BIOS, 150));
-                Class_VGA_FN Back_End = sLib == "NDA" ? (Class_VGA_FN)Fun_VGA.NDA_FN : Fun_VGA.ADL_FN;
+                Class_VGA_FN Back_End = sLib == "NDA" ? Fun_VGA.NDA_FN : Fun_VGA.ADL_FN;
 
                 Assert.True(bInit);
                 Assert.Equal(sLib == "NDA", Fun_VGA.Init_VGA_NVIDIA_Status);
@@ -311,7 +311,7 @@ namespace NORMEDEX.Tests
             {
                 bool bInit;
                 Class_Fun_VGA Fun_VGA = Bench.Start(out bInit, new[] { sKey + "|GAMING X|100|50|-1|GTX|0|0" });
-                Class_VGA_FN Back_End = sLib == "NDA" ? (Class_VGA_FN)Fun_VGA.NDA_FN : Fun_VGA.ADL_FN;
+                Class_VGA_FN Back_End = sLib == "NDA" ? Fun_VGA.NDA_FN : Fun_VGA.ADL_FN;
                 Assert.Equal(0, Back_End.MainAdapterIndex);
 
                 foreach (int iBase in new[] { 1500, 1700 })
