@@ -18,11 +18,6 @@ namespace NORMEDEX
         public List<WMI_VGA> List_WMI_VGA = new List<WMI_VGA>();
         public List<int> List_Support_Index = new List<int>();
 
-        private string Temp_VID = "";
-        private string Temp_DID = "";
-        private string Temp_SSID = "";
-        private string Temp_SVID = "";
-
         public Class_ADL_FN ADL_FN = null;
         public Class_NDA_FN NDA_FN = null;
 
@@ -194,19 +189,14 @@ namespace NORMEDEX
                     // Each ID is read by a fixed offset after its marker. For
                     // "PCI\VEN_AAAA&DEV_BBBB&SUBSYS_CCCCDDDD&REV_00\..." this gives VID "AAAA" and
                     // DID "BBBB".
-                    Temp_VID = Temp_VGA.PNPDeviceID.Substring(Temp_VGA.PNPDeviceID.IndexOf("VEN_") + 4, 4);
-                    Temp_DID = Temp_VGA.PNPDeviceID.Substring(Temp_VGA.PNPDeviceID.IndexOf("DEV_") + 4, 4);
+                    Temp_VGA.VID = Temp_VGA.PNPDeviceID.Substring(Temp_VGA.PNPDeviceID.IndexOf("VEN_") + 4, 4);
+                    Temp_VGA.DID = Temp_VGA.PNPDeviceID.Substring(Temp_VGA.PNPDeviceID.IndexOf("DEV_") + 4, 4);
                     // The eight characters after "SUBSYS_" are split in half. With "CCCCDDDD",
                     // SSID gets the first four ("CCCC") and SVID gets the last four ("DDDD").
                     // Swapping the two would break matching against the support lists, which use
                     // the order VID|DID|SSID|SVID.
-                    Temp_SSID = Temp_VGA.PNPDeviceID.Substring(Temp_VGA.PNPDeviceID.IndexOf("SUBSYS_") + 7, 8).Substring(0, 4);
-                    Temp_SVID = Temp_VGA.PNPDeviceID.Substring(Temp_VGA.PNPDeviceID.IndexOf("SUBSYS_") + 7, 8).Substring(4, 4);
-
-                    Temp_VGA.VID = Temp_VID;
-                    Temp_VGA.DID = Temp_DID;
-                    Temp_VGA.SSID = Temp_SSID;
-                    Temp_VGA.SVID = Temp_SVID;
+                    Temp_VGA.SSID = Temp_VGA.PNPDeviceID.Substring(Temp_VGA.PNPDeviceID.IndexOf("SUBSYS_") + 7, 8).Substring(0, 4);
+                    Temp_VGA.SVID = Temp_VGA.PNPDeviceID.Substring(Temp_VGA.PNPDeviceID.IndexOf("SUBSYS_") + 7, 8).Substring(4, 4);
 
                     if (Temp_VGA.Name.ToUpper().IndexOf("ATI") > -1 || Temp_VGA.Name.ToUpper().IndexOf("AMD") > -1 || Temp_VGA.Name.ToUpper().IndexOf("RADEON") > -1 || Temp_VGA.Name.ToUpper().IndexOf("NVIDIA") > -1)
                         List_WMI_VGA.Add(Temp_VGA);
